@@ -37,11 +37,12 @@ namespace TorsaTix.RenameWithNumber
             var files = Directory.GetFiles(Environment.CurrentDirectory);
             var filePath = Process.GetCurrentProcess().MainModule.FileName;
 
-            foreach (var file in files)
+            // Longest names first, so a file named like "Rename_a" has moved on before "a" is tagged.
+            foreach (var file in files.OrderByDescending(t => t.Length))
             {
-                // The running executable is skipped by exact path match, so it is never renamed
-                // while in use.
-                if (file == filePath)
+                // The running executable is skipped by path match, ignoring case, so it is never
+                // renamed while in use.
+                if (string.Equals(file, filePath, StringComparison.OrdinalIgnoreCase))
                     continue;
                 // Tagging every file first keeps a final number name from hitting a file not yet
                 // renamed; the relative target resolves against the current directory.
@@ -55,7 +56,7 @@ namespace TorsaTix.RenameWithNumber
             int renameCount = 0;
             foreach (var file in filesF)
             {
-                if (file == filePath)
+                if (string.Equals(file, filePath, StringComparison.OrdinalIgnoreCase))
                     continue;
 
                 var path = $"{namePrefix}{startNumber}{Path.GetExtension(file)}";

@@ -15,6 +15,8 @@ namespace TorsaTix.RenameWithNumber.Tests
             File.WriteAllText(Path.Combine(dir, "b.txt"), "b");
             File.WriteAllText(Path.Combine(dir, "a.jpg"), "a");
             File.WriteAllText(Path.Combine(dir, "c"), "c");
+            File.WriteAllText(Path.Combine(dir, "Rename_a.jpg"), "r");
+            File.WriteAllText(Path.Combine(dir, "Rename_b.txt"), "r");
 
             // ReadKey needs a terminal, so script gives the tool one.
             var tool = Path.Combine(AppContext.BaseDirectory, "RenameWithNumber");
@@ -30,9 +32,9 @@ namespace TorsaTix.RenameWithNumber.Tests
             process.WaitForExit();
 
             Assert.Equal(0, process.ExitCode);
-            Assert.Equal(new[] { "p_7.jpg", "p_8.txt", "p_9" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(t => t));
+            Assert.Equal(new[] { "p_10.jpg", "p_11.txt", "p_7.jpg", "p_8.txt", "p_9" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(t => t));
             Assert.Equal("b", File.ReadAllText(Path.Combine(dir, "p_8.txt")));
-            Assert.Contains("重命名已完成，共修改了3个文件。", output);
+            Assert.Contains("重命名已完成，共修改了5个文件。", output);
         }
     }
 }
