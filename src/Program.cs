@@ -51,10 +51,10 @@ namespace TorsaTix.RenameWithNumber
 
             // Listing again picks up the "Rename_" names from the first pass; ordinal sort makes
             // "Rename_10" come before "Rename_2", so numbering follows string order.
-            var filesF = Directory.GetFiles(Environment.CurrentDirectory).OrderBy(t => t).ToArray();
+            var taggedFiles = Directory.GetFiles(Environment.CurrentDirectory).OrderBy(t => t).ToArray();
 
             int renameCount = 0;
-            foreach (var file in filesF)
+            foreach (var file in taggedFiles)
             {
                 if (string.Equals(file, filePath, StringComparison.OrdinalIgnoreCase))
                     continue;
